@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Globalization;
 using System.IO;
@@ -33,7 +32,7 @@ namespace DorsaVia.Updater
 			lock (tableLock)
 			{
 				// The table is read on first use and again whenever the UI language has changed.
-				if (table == null || tableLanguage != language)
+				if (tableLanguage != language)
 				{
 					table = LoadTable(language);
 					tableLanguage = language;
