@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using System.Reflection;
 
@@ -109,15 +110,18 @@ namespace DorsaVia.Updater
 		/// </summary>
 		protected override void OnPaintBackground(PaintEventArgs e)
 		{
-			Image bg;
+			Stream bg;
 			// The manifest names must match the embedded files exactly, including namespace and
 			// case. If no resource is found, the stream is null and building the Bitmap throws
 			// during painting.
 			if (VGA)
-				bg = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("DorsaVia.Updater.UpdateFormBG_VGA.gif"));
+				bg = Assembly.GetExecutingAssembly().GetManifestResourceStream("DorsaVia.Updater.UpdateFormBG_VGA.gif");
 			else
-				bg = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("DorsaVia.Updater.UpdateFormBG_QVGA.gif"));
-			e.Graphics.DrawImage(bg, 0, 0);
+				bg = Assembly.GetExecutingAssembly().GetManifestResourceStream("DorsaVia.Updater.UpdateFormBG_QVGA.gif");
+			// Each paint loads the image anew, so the stream and the Bitmap are released here.
+			using (bg)
+			using (Image image = new Bitmap(bg))
+				e.Graphics.DrawImage(image, 0, 0);
 		}
 
 

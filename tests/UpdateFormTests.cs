@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
@@ -50,6 +51,13 @@ namespace DorsaVia.Updater.Tests
 				{
 					// Paints the background from the embedded image; a missing one throws here.
 					form.DrawToBitmap(shot, new Rectangle(0, 0, form.Width, form.Height));
+					// Each repaint releases the image it loaded, so repeated repaints hold no more memory.
+					Process process = Process.GetCurrentProcess();
+					long before = process.PrivateMemorySize64;
+					for (int i = 0; i < 300; i++)
+						form.DrawToBitmap(shot, new Rectangle(0, 0, form.Width, form.Height));
+					process.Refresh();
+					Assert.InRange(process.PrivateMemorySize64 - before, long.MinValue, 10000000);
 				}
 
 				Assert.Equal("New version available!", Header(form).Text);
