@@ -96,9 +96,9 @@ namespace DorsaVia.Updater
 			{
 				// The limits are strict greater-than, so exactly 1000000 still shows as "1000kB".
 				if (value > 1000000)
-					LBL_filesize.Text = System.Math.Round(((double)value / 1000000), 3) + "MB";
+					LBL_filesize.Text = System.Math.Round((double)value / 1000000, 3) + "MB";
 				else if (value > 1000)
-					LBL_filesize.Text = System.Math.Round(((double)((double)value / 1000)), 3) + "kB";
+					LBL_filesize.Text = System.Math.Round((double)value / 1000, 3) + "kB";
 				else
 					LBL_filesize.Text = value + " Bytes";
 			}
