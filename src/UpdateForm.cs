@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -275,7 +274,6 @@ namespace DorsaVia.Updater
 		/// </summary>
 		private void InitializeComponent_QVGA()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UpdateForm));
 			this.LBL_header = new System.Windows.Forms.Label();
 			this.LBL_currentversion = new System.Windows.Forms.Label();
 			this.LBL_currentversion_value = new System.Windows.Forms.Label();
